@@ -97,6 +97,7 @@ public class GameAds : MonoBehaviour
                         // waiting for an ad.
                         if (AdColony.IsVideoAvailable(zoneInterstitial_204))
                         {
+                            isNonRewardedVideo = true;
                             AdColony.ShowVideoAd(zoneInterstitial_204);
                         }
                     }
@@ -110,6 +111,7 @@ public class GameAds : MonoBehaviour
                     {
                         if (AdColony.IsVideoAvailable(zoneInterstitial_204))
                         {
+                            isNonRewardedVideo = true;
                             AdColony.ShowVideoAd(zoneInterstitial_204);
                         }
                     }

@@ -24,6 +24,11 @@ public class LevelLoader2 : MonoBehaviour
 	void Start()
     {
         pics = new string[4];
+        // A first start creates the level key at level 1, so progress is saved from then on.
+        if (!PlayerPrefs.HasKey(levelNumOption_Name))
+        {
+            PlayerPrefs.SetInt(levelNumOption_Name, 1);
+        }
         if (PlayerPrefs.HasKey(levelNumOption_Name))
         {
             levelNum = PlayerPrefs.GetInt(levelNumOption_Name);
@@ -59,8 +64,7 @@ public class LevelLoader2 : MonoBehaviour
                 if (LevelLoad(levelNum))
                 {
                     GameObject.Find("Bonus").GetComponent<Bonus>().StartCountdown();
-                    // Progress is written only when the key already exists, so saving depends on
-                    // it being created elsewhere.
+                    // Progress is written only when the key exists; Start creates it.
                     if (PlayerPrefs.HasKey(levelNumOption_Name))
                     {
                         PlayerPrefs.SetInt(levelNumOption_Name, levelNum);

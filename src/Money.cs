@@ -13,6 +13,12 @@ public class Money : MonoBehaviour
 
     void Start()
     {
+        // A first start saves the coins set in the inspector, so the balance is kept from then on.
+        if (!PlayerPrefs.HasKey(moneySumOption_Name))
+        {
+            PlayerPrefs.SetInt(moneySumOption_Name, money);
+            PlayerPrefs.Save();
+        }
         if (PlayerPrefs.HasKey(moneySumOption_Name))
         {
             money = PlayerPrefs.GetInt(moneySumOption_Name);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A texture on screen, shown while enabled.
+/// </summary>
+public class DisplayTexture : MonoBehaviour
+{
+}
