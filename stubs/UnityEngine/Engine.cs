@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static List<GameObject> objects = new List<GameObject>();
-        internal static List<Behaviour> behaviours = new List<Behaviour>();
         internal static List<Behaviour> pending = new List<Behaviour>();
         private static List<KeyValuePair<float, IEnumerator>> coroutines = new List<KeyValuePair<float, IEnumerator>>();
 
@@ -36,7 +35,7 @@ namespace UnityEngine
                 starting.FindAll(b => b.enabled).ForEach(b => Call(b, "OnEnable"));
                 starting.ForEach(b => Call(b, "Start"));
             }
-            behaviours.FindAll(b => b.enabled).ForEach(b => Call(b, "Update"));
+            new List<Behaviour>(Object.FindObjectsOfType<Behaviour>()).FindAll(b => b.enabled).ForEach(b => Call(b, "Update"));
             List<KeyValuePair<float, IEnumerator>> due = coroutines.FindAll(c => c.Key <= Time.time);
             coroutines.RemoveAll(c => c.Key <= Time.time);
             due.ForEach(c => Resume(c.Value));
@@ -45,7 +44,6 @@ namespace UnityEngine
         public static void Reset()
         {
             new List<GameObject>(objects).ForEach(Object.Destroy);
-            behaviours.Clear();
             pending.Clear();
             coroutines.Clear();
             Time.time = 0f;

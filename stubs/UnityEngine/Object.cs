@@ -93,7 +93,6 @@ namespace UnityEngine
             if (behaviour != null)
             {
                 behaviour.awoken = false;
-                Engine.behaviours.Add(behaviour);
                 Engine.pending.Add(behaviour);
             }
             return _component;
