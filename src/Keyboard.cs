@@ -115,9 +115,9 @@ public class Keyboard : MonoBehaviour
     {      
         for (int i = 0; i < 12; i++)
 	    {
-            // Disables only the first matching button, so duplicate letters are removed one at a
-            // time.
-            if (keyLetter[i].GetComponent<ButtonGeneric>().GetTextureName().Equals(keyForDelete))
+            // Disables only the first matching button still shown, so duplicate letters are
+            // removed one at a time.
+            if (keyLetter[i].GetComponent<ButtonGeneric>().enabled && keyLetter[i].GetComponent<ButtonGeneric>().GetTextureName().Equals(keyForDelete))
             {
                 keyLetter[i].GetComponent<ButtonGeneric>().enabled = false;
                 break;

@@ -165,11 +165,9 @@ public class LevelLoader2 : MonoBehaviour
             {
                 if (_reader.IsStartElement("Level"))
                 {
-                    // levelNum is overwritten by every level read, so after a failed search it
-                    // holds the last index in the file.
-                    levelNum = int.Parse(_reader.GetAttribute("index"));
-                    if (levelNum == _levelNum)
+                    if (int.Parse(_reader.GetAttribute("index")) == _levelNum)
                     {
+                        levelNum = _levelNum;
                         GameObject.Find("DrawWindowLevel").GetComponent<DrawNumber>().DrawValue(levelNum);
                         word = _reader.GetAttribute("word");
                         GameObject.Find("WordPanel").GetComponent<Word>().SetWord(word);

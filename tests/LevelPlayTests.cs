@@ -107,13 +107,15 @@ public class LevelPlayTests
         Assert.Equal("Delete", buttons[13].GetTextureName());
         Assert.Equal("TAREKLEMOSNP", Get<DeleteKeyLetter>("KeysPanel").keys);
 
-        // Letters 3 and 6 are both E: only the first goes; letter 6 is on button 7.
+        // Letters 3 and 6 are both E: one goes at a time; letter 6 is on button 7.
         keyboard.RemoveKeyLetter("E");
         Assert.False(buttons[3].enabled);
         Assert.True(buttons[7].enabled);
-        keyboard.ShowBtn(-1, false);
-        keyboard.ShowBtn(6, false);
+        keyboard.RemoveKeyLetter("E");
         Assert.False(buttons[7].enabled);
+        keyboard.ShowBtn(-1, true);
+        keyboard.ShowBtn(6, true);
+        Assert.True(buttons[7].enabled);
     }
 
     [Fact]
