@@ -18,26 +18,26 @@ public class LayoutManager : MonoBehaviour
     }
     private void CalcPicsPanelSize()
     {
-        float hPicsPanelSize;
-        float wPicsPanelSize = GameObject.Find("PicsPanel").GetComponent<BackPanel>().GetPanelSize().y;
-        hPicsPanelSize = wPicsPanelSize;
+        float wPicsPanelSize;
+        float hPicsPanelSize = GameObject.Find("PicsPanel").GetComponent<BackPanel>().GetPanelSize().y;
+        wPicsPanelSize = hPicsPanelSize;
         // Square picture panel capped at 95 percent of screen width; at 1000 px width the side
         // becomes 950 and the margin each side 25.
-        if (hPicsPanelSize > Screen.width * 0.95f)
+        if (wPicsPanelSize > Screen.width * 0.95f)
         {
-            hPicsPanelSize = Screen.width * 0.95f;
-            wPicsPanelSize = hPicsPanelSize;
+            wPicsPanelSize = Screen.width * 0.95f;
+            hPicsPanelSize = wPicsPanelSize;
         }
 
-        float restW = (Screen.width - hPicsPanelSize) * 0.5f;
+        float restW = (Screen.width - wPicsPanelSize) * 0.5f;
 
-        GameObject.Find("PicsPanel").GetComponent<BackPanel>().SetPanelSize(new Vector2(hPicsPanelSize, wPicsPanelSize));
+        GameObject.Find("PicsPanel").GetComponent<BackPanel>().SetPanelSize(new Vector2(wPicsPanelSize, hPicsPanelSize));
         GameObject.Find("PicsPanel").GetComponent<BackPanel>().SetPanelPosX(restW);
 
-        GameObject.Find("WordPanel").GetComponent<BackPanel>().SetPanelSizeX(hPicsPanelSize);
+        GameObject.Find("WordPanel").GetComponent<BackPanel>().SetPanelSizeX(wPicsPanelSize);
         GameObject.Find("WordPanel").GetComponent<BackPanel>().SetPanelPosX(restW);
 
-        float keyPanelSize = hPicsPanelSize * lengthRateKeysPanel;
+        float keyPanelSize = wPicsPanelSize * lengthRateKeysPanel;
         GameObject.Find("KeysPanel").GetComponent<BackPanel>().SetPanelSizeX(keyPanelSize);
         // Centres the key panel; if it is wider than the screen this offset goes negative.
         float kRestW = (Screen.width - keyPanelSize) * 0.5f;
