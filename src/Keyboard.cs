@@ -66,7 +66,7 @@ public class Keyboard : MonoBehaviour
 			{
                 py = percentHorizontal_2row;
 				// Second row restarts its horizontal slot count at 0 for button 7.
-				offsetStepHor = Mathf.RoundToInt(7);
+				offsetStepHor = 7;
                 if(i < 13)
 				{
 					// Button 7 maps to letter 6, so letters stay contiguous 0 to 11 after skipping
@@ -79,11 +79,11 @@ public class Keyboard : MonoBehaviour
 			keyButton[i].GetComponent<ButtonGeneric>().SetPosPercent((i - offsetStepHor + 1f) /8f * 100f, py);
 		}
 		
-		keyOpenLetter = keyButton[6].gameObject;
+		keyOpenLetter = keyButton[6];
 		keyOpenLetter.GetComponent<ButtonGeneric>().SetTexture(openLetterTex_Name);
         keyOpenLetter.GetComponent<ButtonGeneric>().SetId(OPEN_LETTER_BTN_ID);
 		
-		keyDeleteLetter = keyButton[13].gameObject;
+		keyDeleteLetter = keyButton[13];
         keyDeleteLetter.GetComponent<ButtonGeneric>().SetTexture(deleteLetterTex_Name);
         keyDeleteLetter.GetComponent<ButtonGeneric>().SetId(DELETE_LETTER_BTN_ID);
 	}

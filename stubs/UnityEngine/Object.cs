@@ -71,7 +71,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         internal List<Component> components = new List<Component>();
         public Transform transform { get; private set; }
-        public GameObject gameObject { get { return this; } }
 
         public GameObject(string _name)
         {

@@ -28,11 +28,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static int RoundToInt(float _value)
-        {
-            return (int)System.Math.Round(_value);
-        }
-
         public static float Max(float _a, float _b)
         {
             return System.Math.Max(_a, _b);
