@@ -14,7 +14,7 @@ public class LevelLoader2 : MonoBehaviour
     public string showWinnerScreenOption_Name;
     public string bonusOnOption_Name;
     private int levelNum;
-    private string letr;
+    private string letters;
     private string word;
     private string[] pics;
     private int applauseIndex;
@@ -171,8 +171,8 @@ public class LevelLoader2 : MonoBehaviour
                         GameObject.Find("DrawWindowLevel").GetComponent<DrawNumber>().DrawValue(levelNum);
                         word = _reader.GetAttribute("word");
                         GameObject.Find("WordPanel").GetComponent<Word>().SetWord(word);
-                        letr = _reader.GetAttribute("letr");
-                        GameObject.Find("KeysPanel").GetComponent<Keyboard>().SetKeys(letr);
+                        letters = _reader.GetAttribute("letr");
+                        GameObject.Find("KeysPanel").GetComponent<Keyboard>().SetKeys(letters);
                         applauseIndex = int.Parse(_reader.GetAttribute("sound"));
                         GameObject.Find("WinnerScreen").GetComponent<WinnerScreen>().SetApplause(applauseIndex);
 
@@ -208,13 +208,12 @@ public class LevelLoader2 : MonoBehaviour
     {
         bool isOpen = false;
 
-        if (file_Name != string.Empty && !file_Name.Equals(string.Empty))
+        if (!file_Name.Equals(string.Empty))
         {
             TextAsset txtAsset = Resources.Load(file_Name) as TextAsset;
             if (txtAsset)
             {
-                StringReader _sr = new StringReader(txtAsset.text);
-                _reader = new XmlTextReader(_sr);
+                _reader = new XmlTextReader(new StringReader(txtAsset.text));
                 // No resolver, so the level file cannot pull in external entities or DTDs.
                 _reader.XmlResolver = null;
                 isOpen = true;
